@@ -4,16 +4,6 @@ using System.Runtime.CompilerServices;
 
 namespace TORVIMEX.schemas_galdevia_org.service
 {
-public delegate void OnChangeTerminalLCD6x4PanelBlinkState(bool value);
-public delegate void OnChangeTerminalLCD6x4PanelBuzzerTime(byte value);
-public delegate void OnChangeTerminalLCD6x4PanelKeyState(byte[] value);
-public delegate void OnChangeTerminalLCD6x4PanelLEDGroups(byte[] value);
-public delegate void OnChangeTerminalLCD6x4PanelLLDisplay(string value);
-public delegate void OnChangeTerminalLCD6x4PanelLMDisplay(string value);
-public delegate void OnChangeTerminalLCD6x4PanelLRDisplay(string value);
-public delegate void OnChangeTerminalLCD6x4PanelULDisplay(string value);
-public delegate void OnChangeTerminalLCD6x4PanelUMDisplay(string value);
-public delegate void OnChangeTerminalLCD6x4PanelURDisplay(string value);
 public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IServiceObject
 {
 	private TORVIMEXLib.IService MyService; 
