@@ -22,11 +22,11 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	}
 	/// <summary>
 	/// This is registered with the service in the constructor and forwards loading progress to any
-	/// subscribers. The listener list is read once at the null check and again when it is invoked.
+	/// subscribers. The listener list is read once, so a handler removed meanwhile cannot leave it null.
 	/// </summary>
 	private void MyLoadServiceCallback(string serviceId, bool startLoading)
 	{
-		if(_serviceLoading != null)_serviceLoading(serviceId, startLoading);
+		_serviceLoading?.Invoke(serviceId, startLoading);
 	}
 	#endregion
 	public static string CodeGeneratorServiceType
@@ -174,25 +174,29 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 			return;
 		}
 		// The cache keeps only the latest value per variable name. Removing the old entry before
-		// Add avoids the duplicate-key exception Add would throw on a repeated name.
-		if(MyVariableValues.ContainsKey(varName))
+		// Add avoids the duplicate-key exception Add would throw on a repeated name. The cache is
+		// written under the lock its readers in the event accessors hold.
+		lock(LockSubscribedToServiceEvents)
 		{
-			MyVariableValues.Remove(varName);
+			if(MyVariableValues.ContainsKey(varName))
+			{
+				MyVariableValues.Remove(varName);
+			}
+			MyVariableValues.Add(varName, value);
 		}
-		MyVariableValues.Add(varName, value);
 		// Each name is dispatched with a cast to the type its event carries. A value of any other
 		// type for that name throws InvalidCastException inside the service callback. Names not
 		// listed here are still cached but fire nothing.
-		if(varName.Equals("BlinkState") && EventStorageBlinkState != null) EventStorageBlinkState((bool)value);
-		if(varName.Equals("BuzzerTime") && EventStorageBuzzerTime != null) EventStorageBuzzerTime((byte)value);
-		if(varName.Equals("KeyState") && EventStorageKeyState != null) EventStorageKeyState((byte[])value);
-		if(varName.Equals("LEDGroups") && EventStorageLEDGroups != null) EventStorageLEDGroups((byte[])value);
-		if(varName.Equals("LLDisplay") && EventStorageLLDisplay != null) EventStorageLLDisplay((string)value);
-		if(varName.Equals("LMDisplay") && EventStorageLMDisplay != null) EventStorageLMDisplay((string)value);
-		if(varName.Equals("LRDisplay") && EventStorageLRDisplay != null) EventStorageLRDisplay((string)value);
-		if(varName.Equals("ULDisplay") && EventStorageULDisplay != null) EventStorageULDisplay((string)value);
-		if(varName.Equals("UMDisplay") && EventStorageUMDisplay != null) EventStorageUMDisplay((string)value);
-		if(varName.Equals("URDisplay") && EventStorageURDisplay != null) EventStorageURDisplay((string)value);
+		if(varName.Equals("BlinkState")) EventStorageBlinkState?.Invoke((bool)value);
+		if(varName.Equals("BuzzerTime")) EventStorageBuzzerTime?.Invoke((byte)value);
+		if(varName.Equals("KeyState")) EventStorageKeyState?.Invoke((byte[])value);
+		if(varName.Equals("LEDGroups")) EventStorageLEDGroups?.Invoke((byte[])value);
+		if(varName.Equals("LLDisplay")) EventStorageLLDisplay?.Invoke((string)value);
+		if(varName.Equals("LMDisplay")) EventStorageLMDisplay?.Invoke((string)value);
+		if(varName.Equals("LRDisplay")) EventStorageLRDisplay?.Invoke((string)value);
+		if(varName.Equals("ULDisplay")) EventStorageULDisplay?.Invoke((string)value);
+		if(varName.Equals("UMDisplay")) EventStorageUMDisplay?.Invoke((string)value);
+		if(varName.Equals("URDisplay")) EventStorageURDisplay?.Invoke((string)value);
 	}
 
 	/// <summary>
