@@ -134,8 +134,7 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	/// </summary>
 	public TerminalLCD6x4Panel(TORVIMEXLib.IService service)
 	{
-		int v;//Version
-		int currMajorVersion = 1;
+		int version;
 		// The identifier is split at its last colon into a type and a version. For example,
 		// "urn:schemas-galdevia-org:service:TerminalLCD6x4Panel:1" splits into the type prefix and
 		// "1".
@@ -146,13 +145,13 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 		}
 		// A version that is not an integer is treated as a conflicting type, the same as a wrong
 		// type name.
-		if(!int.TryParse(service.ServiceTypeIdentifier.Substring(service.ServiceTypeIdentifier.LastIndexOf(":") + 1), out v))
+		if(!int.TryParse(service.ServiceTypeIdentifier.Substring(service.ServiceTypeIdentifier.LastIndexOf(":") + 1), out version))
 		{
 			throw new XDOPAPIException(TORVIMEXError.CONFLICTING_TYPES);
 		}
 		// Only versions older than this client's major version are rejected. The same version or a
 		// newer one, such as 2, is accepted.
-		if(v < currMajorVersion)
+		if(version < MajorVersion)
 		{
 			throw new XDOPAPIException(TORVIMEXError.CONFLICTING_TYPES);
 		}
