@@ -205,9 +205,8 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	public void Beep(byte duration)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("duration",duration); 
-		object returnValue__ = MyService.InvokeAction("Beep", _inputs, out _outputs);
+		MyService.InvokeAction("Beep", _inputs, out _);
 	}
 	/// <summary>
 	/// The unit comes back through the ref argument from the "unit" output, while the action's own
@@ -217,7 +216,7 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	public byte GetDistanceUnit(ref byte unit)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
+		Dictionary<string, object> _outputs;
 		object returnValue__ = MyService.InvokeAction("GetDistanceUnit", _inputs, out _outputs);
 		// A missing output is raised as a plain Exception that names the action and the argument.
 		// A value that is present but of another type fails later, in the cast.
@@ -228,7 +227,7 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	public byte GetGradeUnit(ref byte unit)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
+		Dictionary<string, object> _outputs;
 		object returnValue__ = MyService.InvokeAction("GetGradeUnit", _inputs, out _outputs);
 		if(!(_outputs.ContainsKey("unit"))) 	throw new Exception("An out argument couldn't be mapped, action was: " + "GetGradeUnit" + ", Argument: " + "unit"); 
 		unit = (byte)_outputs["unit"]; 
@@ -241,15 +240,15 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	public void GetKeyLock(ref bool _lock)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
-		object returnValue__ = MyService.InvokeAction("GetKeyLock", _inputs, out _outputs);
+		Dictionary<string, object> _outputs;
+		MyService.InvokeAction("GetKeyLock", _inputs, out _outputs);
 		if(!(_outputs.ContainsKey("lock"))) 	throw new Exception("An out argument couldn't be mapped, action was: " + "GetKeyLock" + ", Argument: " + "_lock"); 
 		_lock = (bool)_outputs["lock"]; 
 	}
 	public byte GetSpeedUnit(ref byte unit)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
+		Dictionary<string, object> _outputs;
 		object returnValue__ = MyService.InvokeAction("GetSpeedUnit", _inputs, out _outputs);
 		if(!(_outputs.ContainsKey("unit"))) 	throw new Exception("An out argument couldn't be mapped, action was: " + "GetSpeedUnit" + ", Argument: " + "unit"); 
 		unit = (byte)_outputs["unit"]; 
@@ -262,37 +261,32 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	public void KeyDown(char key)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("key",key); 
-		object returnValue__ = MyService.InvokeAction("KeyDown", _inputs, out _outputs);
+		MyService.InvokeAction("KeyDown", _inputs, out _);
 	}
 	public void KeyUp(char key)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("key",key); 
-		object returnValue__ = MyService.InvokeAction("KeyUp", _inputs, out _outputs);
+		MyService.InvokeAction("KeyUp", _inputs, out _);
 	}
 	public void SetDistanceUnit(byte unit)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("unit",unit); 
-		object returnValue__ = MyService.InvokeAction("SetDistanceUnit", _inputs, out _outputs);
+		MyService.InvokeAction("SetDistanceUnit", _inputs, out _);
 	}
 	public void SetGradeUnit(byte unit)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("unit",unit); 
-		object returnValue__ = MyService.InvokeAction("SetGradeUnit", _inputs, out _outputs);
+		MyService.InvokeAction("SetGradeUnit", _inputs, out _);
 	}
 	public void SetKeyLock(bool _lock)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("lock",_lock); 
-		object returnValue__ = MyService.InvokeAction("SetKeyLock", _inputs, out _outputs);
+		MyService.InvokeAction("SetKeyLock", _inputs, out _);
 	}
 	/// <summary>
 	/// Mode and blink are sent together in one action, so a mode LED cannot be set without also
@@ -301,17 +295,15 @@ public class TerminalLCD6x4Panel : ISTerminalLCD6x4Panel, CodeGenerator.IService
 	public void SetModeLED(byte mode, bool blink)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("mode",mode); 
 		_inputs.Add("blink",blink); 
-		object returnValue__ = MyService.InvokeAction("SetModeLED", _inputs, out _outputs);
+		MyService.InvokeAction("SetModeLED", _inputs, out _);
 	}
 	public void SetSpeedUnit(byte unit)
 	{
 		Dictionary<string, object> _inputs = new Dictionary<string, object>();
-		Dictionary<string, object> _outputs = new Dictionary<string, object>();
 		_inputs.Add("unit",unit); 
-		object returnValue__ = MyService.InvokeAction("SetSpeedUnit", _inputs, out _outputs);
+		MyService.InvokeAction("SetSpeedUnit", _inputs, out _);
 	}
 	/// <summary>
 	/// Each state property queries the service live on every read and does not use the cached
